@@ -265,7 +265,7 @@ public class GameEngine : MonoBehaviour {
 
 			StartCoroutine(ButtonActive());
 		}
-		if(PlayerData.bDownPromotion_3 == 0){
+		if(PlayerData.bDownPromotion_4 == 0){
 
 			Label_Promos.text = Global.Strings[0][3];
 			Label_Promos_Title.text = Global.Strings[0][4];
@@ -290,7 +290,7 @@ public class GameEngine : MonoBehaviour {
 			PromosDownLoad.text = Global.Strings[0][7];
 			ExitPromosDownLoad.text = Global.Strings[0][7];
 		}
-		if(PlayerData.bDownPromotion_4 == 0){
+		if(PlayerData.bDownPromotion_3 == 0){
 			Label_Promos_Title_2.text = Global.Strings[0][105];
 			Label_Promos_Descript_2.text = Global.Strings[0][106];
 			Pause_Label_Promos_Title_2.text = Global.Strings[0][105];

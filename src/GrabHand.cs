@@ -50,6 +50,7 @@ public class GrabHand : MonoBehaviour {
                             break;
                     }
                     Player.bGrabbed = true;
+                    bHit = true;
                 }
                 else if (GameEngine.gameType == GameType.GRABvsEVADE)
                 {
@@ -58,6 +59,7 @@ public class GrabHand : MonoBehaviour {
                     if (!col.GetComponent<PlayerController>().Invincibility)
                     {
                         Player.bGrabbed = true;
+                        bHit = true;
                         // Here the sound follows the selected dodge enemy, 1 to 3. Any other value
                         // grabs with no sound.
                         switch (Global.bSelectedDodgeEnemy)

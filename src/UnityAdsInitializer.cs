@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 public class UnityAdsInitializer : MonoBehaviour
 {
@@ -20,5 +21,6 @@ public class UnityAdsInitializer : MonoBehaviour
 #elif UNITY_IOS
         gameId = iosGameId;
 #endif
+        Advertisement.Initialize(gameId, testMode);
     }
 }

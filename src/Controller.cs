@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The type of GameEngine.controller.
+/// </summary>
+public class Controller : MonoBehaviour {
+}
