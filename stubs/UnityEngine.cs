@@ -40,7 +40,8 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal List<Component> components = new List<Component>();
-        internal bool activeSelf = true, destroyed, kept, asset;
+        internal bool destroyed, kept, asset;
+        public bool activeSelf { get; internal set; } = true;
         public int layer;
         public Transform transform { get; }
         public GameObject gameObject => this;

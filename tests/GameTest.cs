@@ -52,5 +52,22 @@ public abstract class GameTest
         return GameObject.Find("GameEngine").GetComponent<GameEngine>();
     }
 
+    /// <summary>Booted, the notice's button lock passed and the notice closed.</summary>
+    protected static GameEngine MainMenu()
+    {
+        GameEngine engine = Boot();
+        Scenes.Wait(0.6f);
+        Scenes.Click("Button_NotiClose");
+        return engine;
+    }
+
+    protected static void SceneReload()
+    {
+        Engine.LoadScene("grab");
+        Engine.Frame(Scenes.FrameTime);
+    }
+
+    protected static bool Active(string name) => GameObject.Find(name) != null;
+
     protected static string Label(string name) => GameObject.Find(name).GetComponent<UILabel>().text;
 }
