@@ -44,9 +44,9 @@ static class Program
                         throw new ArgumentException("unknown command " + words[0]);
                 }
             }
-            catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException)
+            catch (Exception e)
             {
-                Console.WriteLine("error: " + e.Message);
+                Console.WriteLine("error: " + e.GetBaseException().Message);
             }
         }
     }

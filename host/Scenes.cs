@@ -354,7 +354,8 @@ public static class Scenes
     public static void Grab(string name)
     {
         GameObject target = GameObject.Find(name) ?? throw new ArgumentException("no active object " + name);
-        Player thrower = Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Player>()).First(p => p != null);
+        Player thrower = Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Player>()).FirstOrDefault(p => p != null)
+            ?? throw new ArgumentException("no grabber in play");
         thrower.GrabWeapon.SetActive(true);
         Engine.Trigger(thrower.GrabWeapon, target);
         Engine.Frame(FrameTime);

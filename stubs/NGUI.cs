@@ -30,10 +30,8 @@ public class UIPanel : MonoBehaviour
 public class UITweener : MonoBehaviour
 {
     public float delay;
-    /// <summary>How many times the tween was sent back to its start.</summary>
-    public int resets;
 
-    public void ResetToBeginning() { resets++; }
+    public void ResetToBeginning() { }
 }
 
 public class TweenAlpha : UITweener

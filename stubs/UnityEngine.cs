@@ -176,7 +176,6 @@ namespace UnityEngine
         internal static string activeScene = "", pendingScene;
         public static int frameCount;
         public static bool quit;
-        public static List<Exception> errors = new List<Exception>();
 
         /// <summary>Registers a prefab under its Resources path; it stays an asset and never runs.</summary>
         public static GameObject Prefab(string path, GameObject go)
@@ -275,7 +274,6 @@ namespace UnityEngine
             try { m.Invoke(b, m.GetParameters().Length == 0 ? null : args); }
             catch (TargetInvocationException e) when (inFrame)
             {
-                errors.Add(e.InnerException);
                 Debug.Log("Exception in " + b.GetType().Name + "." + method + ": " + e.InnerException);
             }
             catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
@@ -388,7 +386,6 @@ namespace UnityEngine
             catch (Exception e) when (inFrame)
             {
                 c.done = true;
-                errors.Add(e);
                 Debug.Log("Exception in coroutine of " + c.owner.GetType().Name + ": " + e);
             }
         }
@@ -414,7 +411,6 @@ namespace UnityEngine
             Vector3 d = a - b;
             return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
         }
-        public override string ToString() => "(" + x + ", " + y + ", " + z + ")";
     }
 
     public static class Time
