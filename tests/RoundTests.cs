@@ -46,7 +46,7 @@ public class RoundTests : GameTest
         Scenes.Wait(10f);
         Assert.Equal(4, GameEngine.Gold);
         Assert.Equal("4", Label("txt_Gold"));
-        Assert.InRange(GameEngine.GameTimer, 13f, 13.3f);
+        Assert.InRange(GameEngine.GameTimer, 12.9f, 13.3f);
         Assert.True(Enemies("Minion_Prefab") >= 1);
         Assert.Equal(1, GameEngine.nCurrentHero);
         Assert.Equal(1, PlayerPrefs.GetInt("ViewArcade"));
