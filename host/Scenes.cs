@@ -354,12 +354,15 @@ public static class Scenes
     public static void Grab(string name)
     {
         GameObject target = GameObject.Find(name) ?? throw new ArgumentException("no active object " + name);
-        Player thrower = Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Player>()).FirstOrDefault(p => p != null)
-            ?? throw new ArgumentException("no grabber in play");
+        Player thrower = Thrower() ?? throw new ArgumentException("no grabber in play");
         thrower.GrabWeapon.SetActive(true);
         Engine.Trigger(thrower.GrabWeapon, target);
         Engine.Frame(FrameTime);
     }
+
+    /// <summary>The grabber skin in play, the one active Player.</summary>
+    public static Player Thrower() =>
+        Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Player>()).FirstOrDefault(p => p != null);
 
     /// <summary>A call the scene's other scripts make: OBJECT.METHOD with an optional argument.</summary>
     public static object Call(string target, string arg = null)

@@ -23,9 +23,6 @@ public class RoundTests : GameTest
         return engine;
     }
 
-    static Player Thrower() =>
-        Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Player>()).First(p => p != null);
-
     static int Enemies(string prefab) => Engine.objects.Count(o => o.activeInHierarchy && o.name == prefab + "(Clone)");
 
     [Fact]
@@ -69,7 +66,7 @@ public class RoundTests : GameTest
         Assert.Equal(2f, GameEngine.Mana_RegenTimer);
         Assert.Equal(10, GameEngine.AttackCost);
         Assert.Equal("btn_Ult_Nautil", GameObject.Find("UltimateUI").transform.Find("Button_Ult").GetComponent<UIButton>().normalSprite);
-        Assert.Equal(14f, Thrower().GrabSpeed);
+        Assert.Equal(14f, Scenes.Thrower().GrabSpeed);
     }
 
     [Fact]
@@ -141,7 +138,7 @@ public class RoundTests : GameTest
         Scenes.Grab("Minion_Prefab(Clone)");
         Assert.True(Player.bGrabbed);
         Assert.Contains(Global.Thresh_Grabbed, GameEngine.SFX.oneShots);
-        GrabHand hand = Thrower().GrabWeapon.GetComponent<GrabHand>();
+        GrabHand hand = Scenes.Thrower().GrabWeapon.GetComponent<GrabHand>();
         hand.Done();
         Assert.Equal(100, GameEngine.Mana);
 
@@ -164,7 +161,7 @@ public class RoundTests : GameTest
         GameObject hero = GameObject.Find("Kassadin(Clone)");
         Assert.Null(hero.GetComponent<Enemy>());
         Assert.Same(hero.GetComponent<PlayerController>(), Player.player);
-        Player grabber = Thrower();
+        Player grabber = Scenes.Thrower();
         Assert.StartsWith("Nautil_", grabber.name);
         Assert.False(Active("txt_HPStatus"));
 
