@@ -762,9 +762,7 @@ public class GameEngine : MonoBehaviour {
 		bPause = false;
 		Time.timeScale = 1f;
 		popup.SetActive(false);
-		// Always removes the last stack entry, whatever popup is passed. Callers must pass the one
-		// on top, or the stack and the screen go out of step.
-		loadedObjects.RemoveAt(loadedObjects.Count-1);
+		loadedObjects.Remove(popup);
 	}
 
 	void ExitPopup(){
@@ -2959,6 +2957,7 @@ public class GameEngine : MonoBehaviour {
 		Result_Buttons.ResetToBeginning();
 		
 		Result_UI.SetActive(false);
+		loadedObjects.Remove(Result_UI);
 		
 		if(gameType == GameType.ARCADE || gameType == GameType.ARCADE_PRACTICE){
 

@@ -91,8 +91,9 @@ public class MenuTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("DodgeChar_5"));
 
         Restart();
-        MainMenu();
-        Scenes.Click("Button_StartAcrade_Practice");
+        GameEngine engine = MainMenu();
+        Scenes.Click("Button_StartAcrade");
+        Scenes.Click("Button_TutorialClose");
         Scenes.Key(KeyCode.Escape);
         Assert.True(Active("PauseUI"));
         Assert.Equal(0f, Time.timeScale);
@@ -100,6 +101,12 @@ public class MenuTests : GameTest
         Assert.False(Active("PauseUI"));
         Assert.True(Active("InGameUI"));
         Assert.Equal(1f, Time.timeScale);
+
+        engine.Damaged(3);
+        Scenes.Click("Button_Revive");
+        Scenes.Key(KeyCode.Escape);
+        Assert.True(Active("PauseUI"));
+        Assert.Equal(new[] { "InGameUI", "PauseUI" }, GameEngine.loadedObjects.Select(o => o.name));
     }
 
     [Fact]
