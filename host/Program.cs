@@ -1,5 +1,5 @@
 // The start: boots the game as Unity would (PreLoad, then grab) and reads one command a line from
-// standard input: click NAME, key escape, wait SECONDS, grab NAME, call OBJECT.METHOD [ARG], show, quit.
+// standard input: click NAME, key escape, wait SECONDS, grab NAME, call OBJECT.MEMBER [VALUE], show, quit.
 using System;
 using UnityEngine;
 

@@ -364,21 +364,27 @@ public static class Scenes
     public static Player Thrower() =>
         Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Player>()).FirstOrDefault(p => p != null);
 
-    /// <summary>A call the scene's other scripts make: OBJECT.METHOD with an optional argument.</summary>
+    /// <summary>
+    /// A call the scene's other scripts make: OBJECT.METHOD with an optional argument, or
+    /// OBJECT.FIELD VALUE, which sets a public field of a component on OBJECT.
+    /// </summary>
     public static object Call(string target, string arg = null)
     {
         int dot = target.LastIndexOf('.');
         GameObject go = GameObject.Find(target.Substring(0, dot)) ?? throw new ArgumentException("no active object " + target.Substring(0, dot));
-        string method = target.Substring(dot + 1);
+        string member = target.Substring(dot + 1);
         foreach (Component c in go.components)
         {
-            MethodInfo m = c.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
-            if (m == null) continue;
-            object result = m.Invoke(c, arg == null ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType) });
+            MethodInfo m = c.GetType().GetMethods().FirstOrDefault(x => x.Name == member && x.GetParameters().Length == (arg == null ? 0 : 1));
+            FieldInfo f = arg == null ? null : c.GetType().GetField(member);
+            if (m == null && f == null) continue;
+            object result = null;
+            if (m != null) result = m.Invoke(c, arg == null ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType) });
+            else f.SetValue(c, Convert.ChangeType(arg, f.FieldType));
             Engine.Frame(FrameTime);
             return result;
         }
-        throw new ArgumentException("no method " + target);
+        throw new ArgumentException("no method or field " + target);
     }
 
     /// <summary>The round's time and the enemies on the field, then each active label's name and text.</summary>

@@ -35,7 +35,16 @@ namespace GoogleMobileAds.Api
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { Size = adSize; }
 
         public void LoadAd(AdRequest request) => OnAdLoaded?.Invoke(this, EventArgs.Empty);
-        public void Show() { IsShown = true; }
-        public void Hide() { IsShown = false; }
+        public void Show()
+        {
+            IsShown = true;
+            UnityEngine.Debug.Log("Banner shown, " + Size.Width + "x" + Size.Height);
+        }
+
+        public void Hide()
+        {
+            IsShown = false;
+            UnityEngine.Debug.Log("Banner hidden");
+        }
     }
 }

@@ -18,7 +18,12 @@ namespace Heyzap
 
         public static void Fetch() { fetched = true; }
         public static bool IsAvailable() => fetched;
-        public static void Show() { if (fetched) shown++; }
+        public static void Show()
+        {
+            if (!fetched) return;
+            shown++;
+            UnityEngine.Debug.Log("Heyzap interstitial shown");
+        }
     }
 
     public static class HZIncentivizedAd
@@ -35,8 +40,10 @@ namespace Heyzap
 
         public static void Show()
         {
-            if (fetched)
-                listener?.Invoke(viewerClosesEarly ? "incentivized_result_incomplete" : "incentivized_result_complete", "default");
+            if (!fetched) return;
+            string result = viewerClosesEarly ? "incentivized_result_incomplete" : "incentivized_result_complete";
+            UnityEngine.Debug.Log("Heyzap rewarded ad shown: " + result);
+            listener?.Invoke(result, "default");
         }
     }
 }

@@ -10,6 +10,7 @@ namespace UnityEngine.Advertisements
         {
             Advertisement.gameId = gameId;
             isInitialized = true;
+            Debug.Log("Unity Ads initialized with game id " + gameId);
         }
     }
 }

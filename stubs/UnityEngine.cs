@@ -516,8 +516,17 @@ namespace UnityEngine
         /// <summary>Every clip given to PlayOneShot, in order.</summary>
         public List<AudioClip> oneShots = new List<AudioClip>();
 
-        public void Play() { isPlaying = true; }
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { oneShots.Add(clip); }
+        public void Play()
+        {
+            isPlaying = true;
+            Debug.Log("AudioSource plays " + clip?.name);
+        }
+
+        public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
+        {
+            oneShots.Add(clip);
+            Debug.Log("AudioSource plays once " + clip?.name);
+        }
     }
 
     public class Animator : Behaviour
@@ -587,17 +596,25 @@ namespace UnityEngine
         public static void ReportScore(long score, string board, Action<bool> callback)
         {
             reported.Add(board + " " + score);
+            Debug.Log("Social score reported: " + board + " " + score);
             callback?.Invoke(true);
         }
 
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
             reported.Add(achievementID + " " + progress);
+            Debug.Log("Social achievement reported: " + achievementID + " " + progress);
             callback?.Invoke(true);
         }
 
-        public static void ShowLeaderboardUI() => shown.Add("leaderboards");
-        public static void ShowAchievementsUI() => shown.Add("achievements");
+        public static void ShowLeaderboardUI() => Show("leaderboards");
+        public static void ShowAchievementsUI() => Show("achievements");
+
+        static void Show(string board)
+        {
+            shown.Add(board);
+            Debug.Log("Social shows the " + board);
+        }
     }
 }
 
