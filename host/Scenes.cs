@@ -217,8 +217,9 @@ public static class Scenes
         GameObject grabberPage = Make("DodgePage_Grabber", e.DodgePanel);
         foreach (string grabber in new[] { "Button_Dodge_Blitz", "Button_Dodge_Thresh", "Button_Dodge_Nautil" })
             Button(grabber, grabberPage, uiMgr.SelectDodgeEnemy);
-        Button("Button_StartEvade", grabberPage, e.GameStart);
-        uiMgr.DodgePages = new[] { grabberPage, Make("DodgePage_Hero", e.DodgePanel, false) };
+        GameObject heroPage = Make("DodgePage_Hero", e.DodgePanel, false);
+        Button("Button_StartEvade", heroPage, e.GameStart);
+        uiMgr.DodgePages = new[] { grabberPage, heroPage };
         e.Evade_Help_TutoButton = Button("Button_Help_Evade", e.DodgePanel, e.Tutorial);
         Button("Button_DodgeClose", e.DodgePanel, g => e.PopupClose(e.DodgePanel));
         e.DodgeAD = Button("DodgeAD", e.DodgePanel, g => e.ShowShopGold());
@@ -250,12 +251,16 @@ public static class Scenes
         e.GetLabel = Make<UILabel>("GetLabel", e.GetOnlyGold);
         Button("Button_GetClose", e.GetPanel, g => e.HideUI(e.GetPanel));
 
-        // Shop and upgrade screens: opened by parts of the menu outside this program
-        GameObject costume = Make("CostumeUI", root, false);
+        // Shop and upgrade screens
+        GameObject costume = uiMgr.CostumeUI = Make("CostumeUI", root, false);
+        Button("Button_Shop", menu, uiMgr.OpenMenuPanel);
+        Button("Button_ShopClose", costume, g => e.PopupClose(costume));
         e.ShopAD = Button("ShopAD", costume, g => e.ShowShopGold());
         e.ShopADCoolTime = CoolTime("ShopADCoolTime", costume);
         e.txt_ShopGold = Make<UILabel>("txt_ShopGold", costume);
-        GameObject upgrade = Make("UpgradeUI", root, false);
+        GameObject upgrade = uiMgr.UpgradeUI = Make("UpgradeUI", root, false);
+        Button("Button_Upgrade", menu, uiMgr.OpenMenuPanel);
+        Button("Button_UpgradeClose", upgrade, g => e.PopupClose(upgrade));
         e.UpgradeAD = Button("UpgradeAD", upgrade, g => e.ShowShopGold());
         e.UpgradeADCoolTime = CoolTime("UpgradeADCoolTime", upgrade);
         e.txt_UpgradeGold = Make<UILabel>("txt_UpgradeGold", upgrade);

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Panels of the main menu: the dodge panel's pages and grabber choice, the item panel, and the
-/// evade heroes a reward unlocks.
+/// Panels of the main menu: the dodge panel's pages and grabber choice, the shop and upgrade
+/// screens, the item panel, and the evade heroes a reward unlocks.
 /// </summary>
 public class UIManager : MonoBehaviour {
 
@@ -13,6 +13,8 @@ public class UIManager : MonoBehaviour {
 	public int heroType;
 
 	public GameObject[] DodgePages;
+	public GameObject CostumeUI;
+	public GameObject UpgradeUI;
 
 	public UILabel txt_BansheeLevel;
 	public UILabel txt_ZhonyaLevel;
@@ -30,7 +32,8 @@ public class UIManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The grabber that chases the evade hero: 1 Blitzcrank, 2 Thresh, 3 Nautilus.
+	/// The grabber that chases the evade hero: 1 Blitzcrank, 2 Thresh, 3 Nautilus. Then the panel
+	/// turns to its second page.
 	/// </summary>
 	public void SelectDodgeEnemy(GameObject pressed){
 		if(pressed.name == "Button_Dodge_Blitz"){
@@ -40,6 +43,27 @@ public class UIManager : MonoBehaviour {
 		}else if(pressed.name == "Button_Dodge_Nautil"){
 			Global.bSelectedDodgeEnemy = 3;
 		}
+		nDodgePagePhase = 1;
+		Dodge_Panel();
+	}
+
+	/// <summary>
+	/// Opens the shop (Button_Shop) or the upgrade screen (Button_Upgrade) with its labels filled.
+	/// </summary>
+	public void OpenMenuPanel(GameObject pressed){
+		GameObject panel = null;
+		if(pressed.name == "Button_Shop"){
+			ItemPanelStatus();
+			panel = CostumeUI;
+		}else if(pressed.name == "Button_Upgrade"){
+			UpgradeManager upgradeManager = GameObject.Find("UpgradeManager").GetComponent<UpgradeManager>();
+			upgradeManager.UpgradeStatus();
+			upgradeManager.DodgeUpgradeStatus();
+			panel = UpgradeUI;
+		}
+
+		panel.SetActive(true);
+		GameEngine.loadedObjects.Add(panel);
 	}
 
 	public void ItemPanelStatus(){

@@ -46,24 +46,34 @@ public class AdTests : GameTest
     {
         MainMenu();
         Assert.True(Active("MainAD"));
-        Scenes.Click("MainAD");
+        Scenes.Click("Button_Upgrade");
+        Assert.Equal("Lv.0", Label("txt_HP_Level"));
+        Assert.Equal("10", Label("txt_GrabSpeed_Stat"));
+        Assert.Equal("Lv.0", Label("txt_Evade_HP_Level"));
+        Scenes.Key(KeyCode.Escape);
+        Assert.False(Active("UpgradeUI"));
+        Upgrade.HP_Level = 2;
+        Scenes.Click("Button_Shop");
+        Assert.Equal("x" + PlayerData.HP_Potion, Label("txt_HPPotion"));
+        Scenes.Click("ShopAD");
 
         Assert.InRange(PlayerData.Gold, 100, 1000);
         Assert.Equal(PlayerData.Gold, PlayerPrefs.GetInt("Gold"));
-        Assert.Equal(PlayerData.Gold.ToString(), GameObject.Find("UI Root").transform.Find("CostumeUI").Find("txt_ShopGold").GetComponent<UILabel>().text);
+        Assert.Equal(PlayerData.Gold.ToString(), Label("txt_ShopGold"));
         UpgradTabButtons tabs = GameObject.Find("UpgradeManager").GetComponent<UpgradeManager>().TabButtons;
-        Assert.Equal("Lv.0", tabs.txt_HP_Level.text);
-        Assert.Equal("3", tabs.txt_HP_Stat.text);
-        Assert.Equal("10", tabs.txt_GrabSpeed_Stat.text);
-        UIManager ui = GameObject.Find("UIManager").GetComponent<UIManager>();
-        Assert.Equal("Lv." + PlayerData.BansheeLevel, ui.txt_BansheeLevel.text);
-        Assert.Equal("x" + PlayerData.HP_Potion, ui.txt_HPPotion.text);
-        Assert.True(GameObject.Find("GetPanel") != null);
-        Assert.False(Active("MainAD"));
+        Assert.Equal("Lv.2", tabs.txt_HP_Level.text);
+        Assert.Equal("5", tabs.txt_HP_Stat.text);
+        Assert.Equal("Lv." + PlayerData.BansheeLevel, Label("txt_BansheeLevel"));
+        Assert.Equal("x" + PlayerData.HP_Potion, Label("txt_HPPotion"));
+        Assert.True(Active("GetPanel"));
+        Assert.False(Active("ShopAD"));
+        Assert.Matches("^(09:5[0-9]|10:00)$", GameObject.Find("ShopADCoolTime").transform.Find("Label_WatchAD").GetComponent<UILabel>().text);
 
+        Scenes.Key(KeyCode.Escape);
+        Assert.False(Active("CostumeUI"));
+        Assert.False(Active("MainAD"));
         Scenes.Click("Button_StartEvade");
         Assert.False(Active("DodgeAD"));
-        Assert.Matches("^(09:5[0-9]|10:00)$", GameObject.Find("DodgeADCoolTime").transform.Find("Label_WatchAD").GetComponent<UILabel>().text);
         PlayerData.rewardTime -= PlayerData.nRewardCooldown;
         Engine.Frame(Scenes.FrameTime);
         Assert.True(Active("DodgeAD"));

@@ -155,7 +155,9 @@ public class RoundTests : GameTest
         PlayerPrefs.SetInt("bSelectedDodgeHero", 3);
         GameEngine engine = Round("Button_StartEvade");
         Assert.True(Active("DodgePage_Grabber"));
+        Assert.False(Active("DodgePage_Hero"));
         Scenes.Click("Button_Dodge_Nautil");
+        Assert.False(Active("DodgePage_Grabber"));
         Scenes.Click("Button_StartEvade");
         Assert.Equal(GameType.GRABvsEVADE, GameEngine.gameType);
         GameObject hero = GameObject.Find("Kassadin(Clone)");
