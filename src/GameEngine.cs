@@ -1492,9 +1492,10 @@ public class GameEngine : MonoBehaviour {
 			}
 
 			yield return new WaitForSeconds(Mana_RegenTimer);
-			// Each pass starts the next pass as a nested coroutine. The chain only ends when a
-			// pass begins after bGameOver is set.
-			yield return StartCoroutine(ManaRegen());
+			// Each pass starts the next pass by name as a nested coroutine, so GameOver's
+			// StopCoroutine("ManaRegen") ends the whole chain, as does a pass that begins after
+			// bGameOver is set.
+			yield return StartCoroutine("ManaRegen");
 		}
 	}
 	
@@ -1544,9 +1545,9 @@ public class GameEngine : MonoBehaviour {
 			GoldStatus();
 		}
 
-		// Runs as an endless chain of nested coroutines that never checks bGameOver. It pays only
-		// while a round is live, and scene reload is what ends it.
-		yield return StartCoroutine(GetGold());
+		// Runs as a chain of nested coroutines started by name, so GameOver's StopCoroutine("GetGold")
+		// ends it and a revive starts one chain again.
+		yield return StartCoroutine("GetGold");
 	}
 	
 	IEnumerator HeroSpawn(){
@@ -2300,6 +2301,7 @@ public class GameEngine : MonoBehaviour {
 		StopCoroutine("MinionSpawnMax");
 		StopCoroutine("HeroSpawnMax");
 		StopCoroutine("ManaRegen");
+		StopCoroutine("GetGold");
 
 		StopCoroutine("GenerateHPPack");
 		StopCoroutine("GenerateGold");

@@ -23,7 +23,7 @@ public class AdTests : GameTest
     public void ReviveAdRestoresHpAndManaAndRestartsTheSpawns()
     {
         GameEngine engine = ArcadeRound();
-        Scenes.Wait(2f);
+        Scenes.Wait(3.5f);
         engine.MinusMana(50);
         engine.Damaged(3);
         Assert.True(Active("Button_Revive"));
@@ -39,6 +39,13 @@ public class AdTests : GameTest
         Scenes.Wait(1.5f);
         Assert.Equal(1, GameEngine.nCurrentMinion);
         Assert.True(GameEngine.GameTimer > timer + 1.4f);
+
+        // The round's gold and mana chains from before the game over are gone: one tick each 3 s.
+        int gold = GameEngine.Gold;
+        engine.MinusMana(60);
+        Scenes.Wait(6f);
+        Assert.Equal(gold + 2, GameEngine.Gold);
+        Assert.Equal("46 / 100", Label("txt_ManaStatus"));
     }
 
     [Fact]
