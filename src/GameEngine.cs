@@ -2928,7 +2928,7 @@ public class GameEngine : MonoBehaviour {
 		}
 
 
-		Character[PlayerData.bSelectedSkin].GetComponent<Animator>().SetTrigger("isUlt");
+		player.GetComponent<Animator>().SetTrigger("isUlt");
 		KillZone.SetActive(true);
 		Ultimate();
 
