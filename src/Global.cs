@@ -14,6 +14,14 @@ public class Global : MonoBehaviour
 
 	private void Awake()
 	{
+		// A Global that a new load of this scene brings is dropped before it overwrites the
+		// static fields of the one that survives scene loads.
+		if(bCreated)
+		{
+			Destroy(transform.gameObject);
+			return;
+		}
+
 		// The screen never dims while this object is alive, including during long runs with no
 		// touch input.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
@@ -44,7 +52,6 @@ public class Global : MonoBehaviour
 			BGM.Play();
 		}
 		// bCreated is static, so only the first Global instance is marked to survive scene loads.
-		// Later instances still run the whole Awake and overwrite the static fields.
 		if(!bCreated)
 		{
 			// Scene change를 하여도 남아있도록 함

@@ -33,6 +33,12 @@ public class BootTests : GameTest
         Assert.True(Global.BGM.isPlaying);
         Assert.NotNull(Global.Minion);
 
+        // A new load of PreLoad brings a second Global, which leaves the kept one's work alone.
+        AudioSource music = Global.BGM;
+        Engine.LoadScene("PreLoad");
+        Assert.Same(music, Global.BGM);
+        Assert.Equal(9, Global.blitzInfo.Count);
+
         PlayerData.Gold = 1234;
         Global.hasBlitzSkin[7] = 1;
         Global.hasThreshSkin[1] = 1;
