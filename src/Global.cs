@@ -134,7 +134,7 @@ public class Global : MonoBehaviour
 		Nautilus third3 = new Nautilus(Strings[1][17], 5000, 6);
 		nautilInfo.Add(third3);
 
-		Nautilus fourth3 = new Nautilus(Strings[1][18], 7000, 6);
+		Nautilus fourth3 = new Nautilus(Strings[1][18], 7000, 9);
 		nautilInfo.Add(fourth3);
 
 		Nautilus fifth3 = new Nautilus(Strings[1][19], 7000, 9);
