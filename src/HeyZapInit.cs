@@ -57,6 +57,9 @@ public class HeyZapInit : MonoBehaviour
     {
         string adUnitId = string.Empty;
         adUnitId = android_banner_id;
+#if UNITY_IOS
+        adUnitId = ios_banner_id;
+#endif
 
         // Sizes the banner as 100 px tall on a 1280 px screen height, scaled, then converted to dp
         // at 160 dpi. 1920 px at 480 dpi gives 150 px, which is 50 dp.
