@@ -661,7 +661,7 @@ public class GameEngine : MonoBehaviour {
 			HPStatus();
 			ManaStatus();
 			
-			UltGuage.value = (float)nUltCurrent / (float)nUltMax;
+			UltGuage.value = (float)nUltCurrent / nUltMax;
 
 		}else if(gameType == GameType.GRAB || gameType == GameType.GRAB_PRACTICE){
 
@@ -839,7 +839,7 @@ public class GameEngine : MonoBehaviour {
 			}
 			
 			if(ObjectPool.DamageLabel[ObjectPool.DamageLabel.Count-1].activeInHierarchy){
-				GameObject tempDamage = (GameObject)Instantiate(Global.Minus_HP);
+				GameObject tempDamage = Instantiate(Global.Minus_HP);
 				
 				ObjectPool.DamageLabel.Add(tempDamage);
 				
@@ -855,7 +855,7 @@ public class GameEngine : MonoBehaviour {
 			
 		}else{
 			
-			GameObject tempDamage = (GameObject)Instantiate(Global.Minus_HP);
+			GameObject tempDamage = Instantiate(Global.Minus_HP);
 			
 			ObjectPool.DamageLabel.Add(tempDamage);
 			
@@ -883,7 +883,7 @@ public class GameEngine : MonoBehaviour {
 			}
 			
 			if(ObjectPool.ManaLabel[ObjectPool.ManaLabel.Count-1].activeInHierarchy){
-				GameObject tempMana = (GameObject)Instantiate(Global.Minus_Mana);
+				GameObject tempMana = Instantiate(Global.Minus_Mana);
 				
 				ObjectPool.ManaLabel.Add(tempMana);
 				
@@ -897,7 +897,7 @@ public class GameEngine : MonoBehaviour {
 			
 		}else{
 			
-			GameObject tempMana = (GameObject)Instantiate(Global.Minus_Mana);
+			GameObject tempMana = Instantiate(Global.Minus_Mana);
 			
 			ObjectPool.ManaLabel.Add(tempMana);
 			
@@ -922,7 +922,7 @@ public class GameEngine : MonoBehaviour {
 			}
 			
 			if(ObjectPool.Minions[ObjectPool.Minions.Count-1].activeInHierarchy){
-				GameObject minion = (GameObject)Instantiate(Global.Minion);
+				GameObject minion = Instantiate(Global.Minion);
 				
 				ObjectPool.Minions.Add(minion);
 				
@@ -931,7 +931,7 @@ public class GameEngine : MonoBehaviour {
 			
 		}else{
 			
-			GameObject minion = (GameObject)Instantiate(Global.Minion);
+			GameObject minion = Instantiate(Global.Minion);
 			
 			ObjectPool.Minions.Add(minion);
 			
@@ -954,7 +954,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Annie[ObjectPool.Annie.Count-1].activeInHierarchy){
-					GameObject annie = (GameObject)Instantiate(Global.Annie);
+					GameObject annie = Instantiate(Global.Annie);
 					
 					ObjectPool.Annie.Add(annie);
 					
@@ -963,7 +963,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject annie = (GameObject)Instantiate(Global.Annie);
+				GameObject annie = Instantiate(Global.Annie);
 				
 				ObjectPool.Annie.Add(annie);
 				
@@ -982,7 +982,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Ash[ObjectPool.Ash.Count-1].activeInHierarchy){
-					GameObject ash = (GameObject)Instantiate(Global.Ash);
+					GameObject ash = Instantiate(Global.Ash);
 					
 					ObjectPool.Ash.Add(ash);
 					
@@ -991,7 +991,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject ash = (GameObject)Instantiate(Global.Ash);
+				GameObject ash = Instantiate(Global.Ash);
 				
 				ObjectPool.Ash.Add(ash);
 				
@@ -1010,7 +1010,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Soraka[ObjectPool.Soraka.Count-1].activeInHierarchy){
-					GameObject soraka = (GameObject)Instantiate(Global.Soraka);
+					GameObject soraka = Instantiate(Global.Soraka);
 					
 					ObjectPool.Soraka.Add(soraka);
 					
@@ -1019,7 +1019,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject soraka = (GameObject)Instantiate(Global.Soraka);
+				GameObject soraka = Instantiate(Global.Soraka);
 				
 				ObjectPool.Soraka.Add(soraka);
 				
@@ -1038,7 +1038,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Morgana[ObjectPool.Morgana.Count-1].activeInHierarchy){
-					GameObject morgana = (GameObject)Instantiate(Global.Morgana);
+					GameObject morgana = Instantiate(Global.Morgana);
 					
 					ObjectPool.Morgana.Add(morgana);
 					
@@ -1047,7 +1047,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject morgana = (GameObject)Instantiate(Global.Morgana);
+				GameObject morgana = Instantiate(Global.Morgana);
 				
 				ObjectPool.Morgana.Add(morgana);
 				
@@ -1066,7 +1066,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Syndra[ObjectPool.Syndra.Count-1].activeInHierarchy){
-					GameObject syndra = (GameObject)Instantiate(Global.Syndra);
+					GameObject syndra = Instantiate(Global.Syndra);
 					
 					ObjectPool.Syndra.Add(syndra);
 					
@@ -1075,7 +1075,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject syndra = (GameObject)Instantiate(Global.Syndra);
+				GameObject syndra = Instantiate(Global.Syndra);
 				
 				ObjectPool.Syndra.Add(syndra);
 				
@@ -1094,7 +1094,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Darius[ObjectPool.Darius.Count-1].activeInHierarchy){
-					GameObject darius = (GameObject)Instantiate(Global.Darius);
+					GameObject darius = Instantiate(Global.Darius);
 					
 					ObjectPool.Darius.Add(darius);
 					
@@ -1103,7 +1103,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject darius = (GameObject)Instantiate(Global.Darius);
+				GameObject darius = Instantiate(Global.Darius);
 				
 				ObjectPool.Darius.Add(darius);
 				
@@ -1122,7 +1122,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Vayne[ObjectPool.Vayne.Count-1].activeInHierarchy){
-					GameObject vayne = (GameObject)Instantiate(Global.Vayne);
+					GameObject vayne = Instantiate(Global.Vayne);
 					
 					ObjectPool.Vayne.Add(vayne);
 					
@@ -1131,7 +1131,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject vayne = (GameObject)Instantiate(Global.Vayne);
+				GameObject vayne = Instantiate(Global.Vayne);
 				
 				ObjectPool.Vayne.Add(vayne);
 				
@@ -1150,7 +1150,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Caitlyn[ObjectPool.Caitlyn.Count-1].activeInHierarchy){
-					GameObject caitlyn = (GameObject)Instantiate(Global.Caitlyn);
+					GameObject caitlyn = Instantiate(Global.Caitlyn);
 					
 					ObjectPool.Caitlyn.Add(caitlyn);
 					
@@ -1159,7 +1159,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject caitlyn = (GameObject)Instantiate(Global.Caitlyn);
+				GameObject caitlyn = Instantiate(Global.Caitlyn);
 				
 				ObjectPool.Caitlyn.Add(caitlyn);
 				
@@ -1178,7 +1178,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Lucian[ObjectPool.Lucian.Count-1].activeInHierarchy){
-					GameObject lucian = (GameObject)Instantiate(Global.Lucian);
+					GameObject lucian = Instantiate(Global.Lucian);
 					
 					ObjectPool.Lucian.Add(lucian);
 					
@@ -1187,7 +1187,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject lucian = (GameObject)Instantiate(Global.Lucian);
+				GameObject lucian = Instantiate(Global.Lucian);
 				
 				ObjectPool.Lucian.Add(lucian);
 				
@@ -1206,7 +1206,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Ezreal[ObjectPool.Ezreal.Count-1].activeInHierarchy){
-					GameObject ezreal = (GameObject)Instantiate(Global.Ezreal);
+					GameObject ezreal = Instantiate(Global.Ezreal);
 					
 					ObjectPool.Ezreal.Add(ezreal);
 					
@@ -1215,7 +1215,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject ezreal = (GameObject)Instantiate(Global.Ezreal);
+				GameObject ezreal = Instantiate(Global.Ezreal);
 				
 				ObjectPool.Ezreal.Add(ezreal);
 				
@@ -1234,7 +1234,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Kassadin[ObjectPool.Kassadin.Count-1].activeInHierarchy){
-					GameObject kassadin = (GameObject)Instantiate(Global.Kassadin);
+					GameObject kassadin = Instantiate(Global.Kassadin);
 					
 					ObjectPool.Kassadin.Add(kassadin);
 					
@@ -1243,7 +1243,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject kassadin = (GameObject)Instantiate(Global.Kassadin);
+				GameObject kassadin = Instantiate(Global.Kassadin);
 				
 				ObjectPool.Kassadin.Add(kassadin);
 				
@@ -1262,7 +1262,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Leblanc[ObjectPool.Leblanc.Count-1].activeInHierarchy){
-					GameObject leblanc = (GameObject)Instantiate(Global.Leblanc);
+					GameObject leblanc = Instantiate(Global.Leblanc);
 					
 					ObjectPool.Leblanc.Add(leblanc);
 					
@@ -1271,7 +1271,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject leblanc = (GameObject)Instantiate(Global.Leblanc);
+				GameObject leblanc = Instantiate(Global.Leblanc);
 				
 				ObjectPool.Leblanc.Add(leblanc);
 				
@@ -1290,7 +1290,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Yasuo[ObjectPool.Yasuo.Count-1].activeInHierarchy){
-					GameObject yasuo = (GameObject)Instantiate(Global.Yasuo);
+					GameObject yasuo = Instantiate(Global.Yasuo);
 					
 					ObjectPool.Yasuo.Add(yasuo);
 					
@@ -1299,7 +1299,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject yasuo = (GameObject)Instantiate(Global.Yasuo);
+				GameObject yasuo = Instantiate(Global.Yasuo);
 				
 				ObjectPool.Yasuo.Add(yasuo);
 				
@@ -1318,7 +1318,7 @@ public class GameEngine : MonoBehaviour {
 				}
 				
 				if(ObjectPool.Zed[ObjectPool.Zed.Count-1].activeInHierarchy){
-					GameObject zed = (GameObject)Instantiate(Global.Zed);
+					GameObject zed = Instantiate(Global.Zed);
 					
 					ObjectPool.Zed.Add(zed);
 					
@@ -1327,7 +1327,7 @@ public class GameEngine : MonoBehaviour {
 				
 			}else{
 				
-				GameObject zed = (GameObject)Instantiate(Global.Zed);
+				GameObject zed = Instantiate(Global.Zed);
 				
 				ObjectPool.Zed.Add(zed);
 				
@@ -1354,7 +1354,7 @@ public class GameEngine : MonoBehaviour {
 			}
 			
 			if(ObjectPool.Evade_HPPack[ObjectPool.Evade_HPPack.Count-1].activeInHierarchy){
-				GameObject hpPack = (GameObject)Instantiate(Global.Evade_HpPack);
+				GameObject hpPack = Instantiate(Global.Evade_HpPack);
 
 				float Xpos = Random.Range(-7f, 7f);
 				float Ypos = Random.Range(-2.5f, 16f);
@@ -1366,7 +1366,7 @@ public class GameEngine : MonoBehaviour {
 			
 		}else{
 			
-			GameObject hpPack = (GameObject)Instantiate(Global.Evade_HpPack);
+			GameObject hpPack = Instantiate(Global.Evade_HpPack);
 
 			float Xpos = Random.Range(-7f, 7f);
 			float Ypos = Random.Range(-2.5f, 16f);
@@ -1393,7 +1393,7 @@ public class GameEngine : MonoBehaviour {
 			}
 			
 			if(ObjectPool.Evade_CooltimePack[ObjectPool.Evade_CooltimePack.Count-1].activeInHierarchy){
-				GameObject coolTimePack = (GameObject)Instantiate(Global.Evade_CoolTimePack);
+				GameObject coolTimePack = Instantiate(Global.Evade_CoolTimePack);
 				
 				float Xpos = Random.Range(-7f, 7f);
 				float Ypos = Random.Range(-2.5f, 16f);
@@ -1405,7 +1405,7 @@ public class GameEngine : MonoBehaviour {
 			
 		}else{
 			
-			GameObject coolTimePack = (GameObject)Instantiate(Global.Evade_CoolTimePack);
+			GameObject coolTimePack = Instantiate(Global.Evade_CoolTimePack);
 			
 			float Xpos = Random.Range(-7f, 7f);
 			float Ypos = Random.Range(-2.5f, 16f);
@@ -1432,7 +1432,7 @@ public class GameEngine : MonoBehaviour {
 			}
 			
 			if(ObjectPool.Evade_GoldPack[ObjectPool.Evade_GoldPack.Count-1].activeInHierarchy){
-				GameObject goldPack = (GameObject)Instantiate(Global.Evade_Gold);
+				GameObject goldPack = Instantiate(Global.Evade_Gold);
 				
 				float Xpos = Random.Range(-7f, 7f);
 				float Ypos = Random.Range(-2.5f, 16f);
@@ -1444,7 +1444,7 @@ public class GameEngine : MonoBehaviour {
 			
 		}else{
 			
-			GameObject goldPack = (GameObject)Instantiate(Global.Evade_Gold);
+			GameObject goldPack = Instantiate(Global.Evade_Gold);
 			
 			float Xpos = Random.Range(-7f, 7f);
 			float Ypos = Random.Range(-2.5f, 16f);
@@ -1458,14 +1458,14 @@ public class GameEngine : MonoBehaviour {
 	public void HPStatus(){
 		
 		// Assumes HP_Max > 0. GameResetSetting always sets at least 1.
-		HP_Bar_Back.GetComponent<UIProgressBar>().value = (float)HP / (float)HP_Max;
+		HP_Bar_Back.GetComponent<UIProgressBar>().value = (float)HP / HP_Max;
 
 		txt_HPStatus.text = HP + " / " + HP_Max;
 	}
 	
 	public void ManaStatus(){
 		
-		Mana_Bar_Back.GetComponent<UIProgressBar>().value = (float)Mana / (float)Mana_Max;
+		Mana_Bar_Back.GetComponent<UIProgressBar>().value = (float)Mana / Mana_Max;
 		
 		if(Mana <= 0){
 			Mana = 0;
@@ -1853,22 +1853,22 @@ public class GameEngine : MonoBehaviour {
 
 		switch(PlayerData.bSelectedDodgeHero){
 		case 0:
-			EvadeHero = (GameObject)Object.Instantiate(Global.Vayne);
+			EvadeHero = Object.Instantiate(Global.Vayne);
 			break;
 		case 1:
-			EvadeHero = (GameObject)Object.Instantiate(Global.Lucian);
+			EvadeHero = Object.Instantiate(Global.Lucian);
 			break;
 		case 2:
-			EvadeHero = (GameObject)Object.Instantiate(Global.Ezreal);
+			EvadeHero = Object.Instantiate(Global.Ezreal);
 			break;
 		case 3:
-			EvadeHero = (GameObject)Object.Instantiate(Global.Kassadin);
+			EvadeHero = Object.Instantiate(Global.Kassadin);
 			break;
 		case 4:
-			EvadeHero = (GameObject)Object.Instantiate(Global.Zed);
+			EvadeHero = Object.Instantiate(Global.Zed);
 			break;
 		case 5:
-			EvadeHero = (GameObject)Object.Instantiate(Global.Leblanc);
+			EvadeHero = Object.Instantiate(Global.Leblanc);
 			break;
 		}
 		
@@ -1986,7 +1986,7 @@ public class GameEngine : MonoBehaviour {
 					Character[PlayerData.bSelectedSkin].GetComponent<Player>().Ult.SetActive(true);
 				}
 			}
-			UltGuage.value = (float)nUltCurrent / (float)nUltMax;
+			UltGuage.value = (float)nUltCurrent / nUltMax;
 		}
 	}
 	
@@ -1997,7 +1997,7 @@ public class GameEngine : MonoBehaviour {
 		// nUltCurrent is capped at nUltMax, so this brings the gauge back to 0.
 		nUltCurrent -= nUltMax;
 		
-		UltGuage.value = (float)nUltCurrent / (float)nUltMax;
+		UltGuage.value = (float)nUltCurrent / nUltMax;
 		
 		Ultimate();
 	}
@@ -3290,7 +3290,7 @@ public class GameEngine : MonoBehaviour {
 			}
 			
 			if(ObjectPool.GetRestoreHP[ObjectPool.GetRestoreHP.Count-1].activeInHierarchy){
-				GameObject getHP = (GameObject)Instantiate(Global.Get_HPEffect);
+				GameObject getHP = Instantiate(Global.Get_HPEffect);
 				
 				ObjectPool.GetRestoreHP.Add(getHP);
 				
@@ -3300,7 +3300,7 @@ public class GameEngine : MonoBehaviour {
 			
 		}else{
 			
-			GameObject getHP = (GameObject)Instantiate(Global.Get_HPEffect);
+			GameObject getHP = Instantiate(Global.Get_HPEffect);
 			
 			ObjectPool.GetRestoreHP.Add(getHP);
 			
@@ -3321,7 +3321,7 @@ public class GameEngine : MonoBehaviour {
 			}
 			
 			if(ObjectPool.GetCooldown[ObjectPool.GetCooldown.Count-1].activeInHierarchy){
-				GameObject getCooldown = (GameObject)Instantiate(Global.Get_CooltimeEffect);
+				GameObject getCooldown = Instantiate(Global.Get_CooltimeEffect);
 				
 				ObjectPool.GetCooldown.Add(getCooldown);
 				
@@ -3331,7 +3331,7 @@ public class GameEngine : MonoBehaviour {
 			
 		}else{
 			
-			GameObject getCooldown = (GameObject)Instantiate(Global.Get_CooltimeEffect);
+			GameObject getCooldown = Instantiate(Global.Get_CooltimeEffect);
 			
 			ObjectPool.GetCooldown.Add(getCooldown);
 			
