@@ -2887,9 +2887,7 @@ public class GameEngine : MonoBehaviour {
 
 		// The daily 500 has already been added to Gold here, so it is multiplied too. For example,
 		// (120 + 500) × 1.5 = 930.
-		int BonusGold = (int)(Gold * Global.BonusGold);
-		
-		PlayerData.Gold += BonusGold;
+		PlayerData.Gold += (int)(Gold * Global.BonusGold);
 		PlayerPrefs.SetInt("Gold", PlayerData.Gold);
 
 		Global.heyZap.InterstitialShow();
