@@ -55,8 +55,7 @@ public class HeyZapInit : MonoBehaviour
     #region BannerAD
     public void RequestBannerAd()
     {
-        string adUnitId = string.Empty;
-        adUnitId = android_banner_id;
+        string adUnitId = android_banner_id;
 #if UNITY_IOS
         adUnitId = ios_banner_id;
 #endif
